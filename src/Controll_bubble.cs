@@ -60,9 +60,9 @@ public class Controll_bubble : MonoBehaviour {
 			// bubbleNum3, and above 20 bubbleNum4. Repeated entries weight the draw; for example,
 			// 0 fills 5 of the 39 slots in bubbleNum1.
 			if (Manager_game.level > 20) {
-				myNum = bubbleNum4 [Random.Range (0, bubbleNum3.Length)];	
+				myNum = bubbleNum4 [Random.Range (0, bubbleNum4.Length)];	
 			} else if (10 < Manager_game.level && Manager_game.level <= 20) {
-				myNum = bubbleNum3 [Random.Range (0, bubbleNum2.Length)];
+				myNum = bubbleNum3 [Random.Range (0, bubbleNum3.Length)];
 			} else if (1 < Manager_game.level && Manager_game.level <= 10) {
 				myNum = bubbleNum2 [Random.Range (0, bubbleNum2.Length)];
 			} else {
@@ -127,7 +127,7 @@ public class Controll_bubble : MonoBehaviour {
 			} else {
 				Manager_bubble.Instance.playSE_bubble_ngSelect();
 				// яШеотдюхн
-				tf_curTotal.Singleton.setRed ();
+				Controll_SelectRing.Singleton.setRed ();
 			}
 		} else {
 			// jудеэдс
@@ -141,7 +141,7 @@ public class Controll_bubble : MonoBehaviour {
 			} else {
 				Manager_bubble.Instance.playSE_bubble_ngSelect();
 				// яШеотдюхн
-				tf_curTotal.Singleton.setRed ();
+				Controll_SelectRing.Singleton.setRed ();
 			}
 		}
 	}
