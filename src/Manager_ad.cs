@@ -26,7 +26,13 @@ public class Manager_ad : MonoBehaviour
 	
 	void Awake ()
 	{
-		// This object survives scene loads, keeping the cached instance valid.
+		// A copy from a later load of the scene goes; the first survives scene loads, keeping the
+		// cached instance valid.
+		if (Instance != this)
+		{
+			Destroy(gameObject);
+			return;
+		}
 		DontDestroyOnLoad(this);
 	}
 }
