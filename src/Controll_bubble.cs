@@ -19,7 +19,7 @@ public class Controll_bubble : MonoBehaviour {
 	private int myScore;
 	private bool isSameColorDone;
 	private bool isMaxLifeDone;
-	private float d = 1f;
+	private float forceScale = 1f;
 	private float YspeedValue = 0.05f;
 	private float XspeedValue = 0.05f;
 	private int[] bubbleNum1 = new int[]{0, 0, 0, 0, 0, 1, 1, 1, 1, 2, 2, 2, 2, 3, 3, 3, 3, 3, 4, 4, 4, 4, 5, 5, 5, 5, 6, 6, 6, 7, 7, 7, 8, 8, 8, 9, 9, 10, 10};
@@ -39,13 +39,13 @@ public class Controll_bubble : MonoBehaviour {
 		} else {
 			YspeedValue = YspeedList[YspeedList.Length - 1];
 		}
-		// This runs before Start sets d, so this first push uses d = 1.
+		// This runs before Start sets forceScale, so this first push uses forceScale = 1.
 		moveUp();
 	}
 		
 	void Start () {
 		// This records only the first frame's deltaTime, and it scales every later moveUp push.
-		d = 1f * Time.deltaTime;
+		forceScale = 1f * Time.deltaTime;
 		renderers = GetComponent<SpriteRenderer> ();
 		// еьех 
 		mySelectedRing = gameObject.transform.FindChild ("bubble_selectedRing").gameObject;
@@ -154,9 +154,9 @@ public class Controll_bubble : MonoBehaviour {
 	public void moveUp(){
 		// Integer Random.Range excludes its max, so x is -4..3 × 0.05 and y is always 1 ×
 		// YspeedValue.
-		float a2 = Random.Range (-4, 4) * XspeedValue;
-		float b2 = Random.Range (1, 2) * YspeedValue;
-		GetComponent<Rigidbody2D> ().AddForce (new Vector2 (a2 * d, b2 * d));   
+		float forceX = Random.Range (-4, 4) * XspeedValue;
+		float forceY = Random.Range (1, 2) * YspeedValue;
+		GetComponent<Rigidbody2D> ().AddForce (new Vector2 (forceX * forceScale, forceY * forceScale));   
 	}
 
 	void OnTriggerEnter2D(Collider2D col){
