@@ -207,7 +207,7 @@ public class Controll_bubble : MonoBehaviour {
 		GetComponent<CircleCollider2D>().enabled = false;
 		// хммхнхдоеЕеуеудз╢Иь╣╚И╠и╝Ь╣Ш 
 		if (myScore != 0) {
-			GameObject obj = Instantiate (bubble_score, transform.position, transform.rotation) as GameObject;
+			GameObject obj = Instantiate (bubble_score, transform.position, transform.rotation);
 			Controll_bubble_score script = obj.GetComponent<Controll_bubble_score> ();
 			script.setDisplay (myScore);
 			// омхцод
